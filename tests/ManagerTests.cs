@@ -78,6 +78,7 @@ namespace Tests
             Assert.Equal(new[] { "Roles", "Users" }, MenuManager.show().ConvertAll(m => m.MName));
             Assert.Equal("/users", MenuManager.selectByMId(1).MUrl);
             Assert.Equal("Roles", MenuManager.selectById(2));
+            Assert.Null(MenuManager.selectById(3));
         }
 
         [Fact]

@@ -56,7 +56,7 @@ namespace DAL
         public static string selectById(int MId)
         {
             string sql = string.Format("SELECT MName FROM MenuInfo WHERE MId={0}", MId);
-            return DBHelper.WelberelGetScalar(sql).ToString();
+            return DBHelper.WelberelGetScalar(sql)?.ToString();
         }
     }
 }
