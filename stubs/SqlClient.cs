@@ -106,7 +106,7 @@ namespace System.Data.SqlClient
         }
     }
 
-    public class SqlDataReader
+    public class SqlDataReader : IDisposable
     {
         private readonly SqliteDataReader reader;
 
@@ -128,6 +128,11 @@ namespace System.Data.SqlClient
         public void Close()
         {
             reader.Close();
+        }
+
+        public void Dispose()
+        {
+            reader.Dispose();
         }
     }
 

@@ -21,7 +21,7 @@ namespace DAL
         {
             List<Models.ChainInfo> list = new List<Models.ChainInfo>();
             string sql = string.Format("SELECT * FROM ChainInfo WHERE RId={0}", RId);
-            System.Data.SqlClient.SqlDataReader reader = DBHelper.GetReader(sql);
+            using System.Data.SqlClient.SqlDataReader reader = DBHelper.GetReader(sql);
             while (reader.Read())
             {
                 Models.ChainInfo chain = new Models.ChainInfo();

@@ -23,7 +23,7 @@ namespace DAL
         {
             List<Models.MenuInfo> list = new List<Models.MenuInfo>();
             string sql = "SELECT * FROM MenuInfo ORDER BY MId DESC";
-            System.Data.SqlClient.SqlDataReader reader = DBHelper.GetReader(sql);
+            using System.Data.SqlClient.SqlDataReader reader = DBHelper.GetReader(sql);
             while (reader.Read())
             {
                 Models.MenuInfo m = new Models.MenuInfo();
@@ -42,7 +42,7 @@ namespace DAL
         {
             Models.MenuInfo m = new Models.MenuInfo();
             string sql = string.Format("SELECT * FROM MenuInfo WHERE MId={0}", MId);
-            System.Data.SqlClient.SqlDataReader reader = DBHelper.GetReader(sql);
+            using System.Data.SqlClient.SqlDataReader reader = DBHelper.GetReader(sql);
             if (reader.Read())
             {
                 m.MId = Convert.ToInt32(reader[0]);

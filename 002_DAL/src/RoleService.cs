@@ -17,7 +17,7 @@ namespace DAL
         {
             string sql = string.Format("SELECT * FROM RoleInfo WHERE RId={0}", id);
             Models.RoleInfo role = new Models.RoleInfo();
-            System.Data.SqlClient.SqlDataReader reader = DBHelper.GetReader(sql);
+            using System.Data.SqlClient.SqlDataReader reader = DBHelper.GetReader(sql);
             if (reader.Read())
             {
                 role.RId = Convert.ToInt32(reader[0]);
@@ -33,7 +33,7 @@ namespace DAL
         {
             List<Models.RoleInfo> list = new List<Models.RoleInfo>();
             string sql = "SELECT * FROM RoleInfo ORDER BY RId DESC";
-            System.Data.SqlClient.SqlDataReader reader = DBHelper.GetReader(sql);
+            using System.Data.SqlClient.SqlDataReader reader = DBHelper.GetReader(sql);
             while (reader.Read())
             {
                 Models.RoleInfo role = new Models.RoleInfo();

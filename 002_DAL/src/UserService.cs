@@ -22,7 +22,7 @@ namespace DAL
             u = new Models.UserInfo();
             bool result = false;
             string sql = "SELECT * FROM UserInfo WHERE UName=@UName AND UPwd=@UPwd";
-            System.Data.SqlClient.SqlDataReader reader = DBHelper.GetReader(sql,
+            using System.Data.SqlClient.SqlDataReader reader = DBHelper.GetReader(sql,
                 new System.Data.SqlClient.SqlParameter("@UName", (object)UName ?? string.Empty),
                 new System.Data.SqlClient.SqlParameter("@UPwd", (object)UPwd ?? string.Empty));
             if (reader.Read())
@@ -41,7 +41,7 @@ namespace DAL
         {
             Models.UserInfo u = new Models.UserInfo();
             string sql = string.Format("SELECT * FROM UserInfo WHERE UId={0}", id);
-            System.Data.SqlClient.SqlDataReader reader = DBHelper.GetReader(sql);
+            using System.Data.SqlClient.SqlDataReader reader = DBHelper.GetReader(sql);
             if (reader.Read())
             {
                 u.UId = Convert.ToInt32(reader[0]);
@@ -57,7 +57,7 @@ namespace DAL
         {
             List<Models.UserInfo> list = new List<Models.UserInfo>();
             string sql = "SELECT * FROM UserInfo ORDER BY UId DESC";
-            System.Data.SqlClient.SqlDataReader reader = DBHelper.GetReader(sql);
+            using System.Data.SqlClient.SqlDataReader reader = DBHelper.GetReader(sql);
             while (reader.Read())
             {
                 Models.UserInfo u = new Models.UserInfo();
