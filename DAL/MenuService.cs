@@ -12,8 +12,8 @@ namespace DAL
         {
             string sql = @"INSERT INTO [MenuInfo] ( [MName] ,[MUrl] ) VALUES (@MName,@MUrl)";
             return DBHelper.ExecuteCommand(sql,
-                new System.Data.SqlClient.SqlParameter("@MName", (object)m.MName ?? string.Empty),
-                new System.Data.SqlClient.SqlParameter("@MUrl", (object)m.MUrl ?? string.Empty));
+                new System.Data.SqlClient.SqlParameter("@MName", m.MName ?? string.Empty),
+                new System.Data.SqlClient.SqlParameter("@MUrl", m.MUrl ?? string.Empty));
         }
 
         /// <summary>

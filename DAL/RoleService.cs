@@ -9,8 +9,8 @@ namespace DAL
         {
             string sql = @"INSERT INTO [RoleInfo] ( [RName] ,[RDesc] ) VALUES (@RName,@RDesc)";
             return DBHelper.ExecuteCommand(sql,
-                new System.Data.SqlClient.SqlParameter("@RName", (object)role.RName ?? string.Empty),
-                new System.Data.SqlClient.SqlParameter("@RDesc", (object)role.RDesc ?? string.Empty));
+                new System.Data.SqlClient.SqlParameter("@RName", role.RName ?? string.Empty),
+                new System.Data.SqlClient.SqlParameter("@RDesc", role.RDesc ?? string.Empty));
         }
 
         public static Models.RoleInfo selectById(int id)
@@ -52,8 +52,8 @@ namespace DAL
         {
             string sql = @"update [RoleInfo] set [RName] = @RName,[RDesc] = @RDesc where RId=@RId";
             return DBHelper.ExecuteCommand(sql,
-                new System.Data.SqlClient.SqlParameter("@RName", (object)role.RName ?? string.Empty),
-                new System.Data.SqlClient.SqlParameter("@RDesc", (object)role.RDesc ?? string.Empty),
+                new System.Data.SqlClient.SqlParameter("@RName", role.RName ?? string.Empty),
+                new System.Data.SqlClient.SqlParameter("@RDesc", role.RDesc ?? string.Empty),
                 new System.Data.SqlClient.SqlParameter("@RId", role.RId));
         }
 

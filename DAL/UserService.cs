@@ -12,8 +12,8 @@ namespace DAL
         {
             string sql = @"INSERT INTO [UserInfo] ( [UName] ,[UPwd] ,[URole] ) VALUES (@UName,@UPwd,@URole)";
             return DBHelper.ExecuteCommand(sql,
-                new System.Data.SqlClient.SqlParameter("@UName", (object)u.UName ?? string.Empty),
-                new System.Data.SqlClient.SqlParameter("@UPwd", (object)u.UPwd ?? string.Empty),
+                new System.Data.SqlClient.SqlParameter("@UName", u.UName ?? string.Empty),
+                new System.Data.SqlClient.SqlParameter("@UPwd", u.UPwd ?? string.Empty),
                 new System.Data.SqlClient.SqlParameter("@URole", u.URole));
         }
 
@@ -23,8 +23,8 @@ namespace DAL
             bool result = false;
             string sql = "SELECT * FROM UserInfo WHERE UName=@UName AND UPwd=@UPwd";
             using System.Data.SqlClient.SqlDataReader reader = DBHelper.GetReader(sql,
-                new System.Data.SqlClient.SqlParameter("@UName", (object)UName ?? string.Empty),
-                new System.Data.SqlClient.SqlParameter("@UPwd", (object)UPwd ?? string.Empty));
+                new System.Data.SqlClient.SqlParameter("@UName", UName ?? string.Empty),
+                new System.Data.SqlClient.SqlParameter("@UPwd", UPwd ?? string.Empty));
             if (reader.Read())
             {
                 result = true;
@@ -75,8 +75,8 @@ namespace DAL
         {
             string sql = @"update [UserInfo] set [UName] = @UName,[UPwd] = @UPwd,[URole] = @URole where UId = @UId";
             return DBHelper.ExecuteCommand(sql,
-                new System.Data.SqlClient.SqlParameter("@UName", (object)u.UName ?? string.Empty),
-                new System.Data.SqlClient.SqlParameter("@UPwd", (object)u.UPwd ?? string.Empty),
+                new System.Data.SqlClient.SqlParameter("@UName", u.UName ?? string.Empty),
+                new System.Data.SqlClient.SqlParameter("@UPwd", u.UPwd ?? string.Empty),
                 new System.Data.SqlClient.SqlParameter("@URole", u.URole),
                 new System.Data.SqlClient.SqlParameter("@UId", u.UId));
         }
