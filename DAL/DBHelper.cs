@@ -36,16 +36,14 @@ namespace DAL
         public static int ExecuteCommand(string sql)
         {
             SqlCommand cmd = new SqlCommand(sql, Connection);
-            int result = cmd.ExecuteNonQuery();
-            return result;
+            return cmd.ExecuteNonQuery();
         }
 
         public static int ExecuteCommand(string sql, params SqlParameter[] values)
         {
             SqlCommand cmd = new SqlCommand(sql, Connection);
             cmd.Parameters.AddRange(values);
-            int result = cmd.ExecuteNonQuery();
-            return result;
+            return cmd.ExecuteNonQuery();
         }
         /// <summary>
         /// 获取单个数据
@@ -69,16 +67,14 @@ namespace DAL
         public static SqlDataReader GetReader(string sql)
         {
             SqlCommand cmd = new SqlCommand(sql, Connection);
-            SqlDataReader reader = cmd.ExecuteReader();
-            return reader;
+            return cmd.ExecuteReader();
         }
 
         public static SqlDataReader GetReader(string sql, params SqlParameter[] values)
         {
             SqlCommand cmd = new SqlCommand(sql, Connection);
             cmd.Parameters.AddRange(values);
-            SqlDataReader reader = cmd.ExecuteReader();
-            return reader;
+            return cmd.ExecuteReader();
         }
         /// <summary>
         /// 获取数据集
